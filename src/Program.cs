@@ -18,7 +18,7 @@ namespace CrudeModStarter
 
             if (steamExePath == null)
             {
-                Console.WriteLine("Could not find STEAM!\nPlease ensure that STEAM is installed.\nPress any key to continue...");
+                Console.WriteLine("Could not find STEAM!\nPlease ensure that STEAM is installed.\nPress Enter to continue...");
                 // Console.Read blocks until Enter is pressed, which keeps the window open long
                 // enough to read the message.
                 Console.Read();
@@ -34,10 +34,9 @@ namespace CrudeModStarter
                 shellArguments += ' ';
                 foreach (var arg in args)
                 {
-                    // Each argument is appended unquoted and followed by a space. An argument that
-                    // contains spaces therefore reaches Steam as several arguments, and the final
-                    // string ends in a space.
-                    shellArguments += arg + ' ';
+                    // Each argument is followed by a space, and one that contains spaces is put in
+                    // double quotes so that it reaches Steam whole. The final string ends in a space.
+                    shellArguments += (arg.Contains(" ") ? '"' + arg + '"' : arg) + ' ';
                 }
             }
 

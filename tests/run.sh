@@ -10,10 +10,13 @@ launch() { # $1: the Steam key's values, or - for no key; the rest: the launcher
 check() { # $1: the case; $2: what the output must end with
   if [[ $out == *"$2" ]]; then pass=$((pass+1)); else fail=$((fail+1)); printf 'FAIL: %s\n%s\n' "$1" "$out"; fi
 }
+steam="<value name=\"SteamExe\" type=\"string\">$PWD/stubs/steam</value>"
 started=$'Starting DOW2Reincarnate...\n-applaunch\n56400\n-modname\nDOW2Reincarnate'
-missing=$'Could not find STEAM!\nPlease ensure that STEAM is installed.\nPress any key to continue...'
-launch "<value name=\"SteamExe\" type=\"string\">$PWD/stubs/steam</value>" -dev -novid
+missing=$'Could not find STEAM!\nPlease ensure that STEAM is installed.\nPress Enter to continue...'
+launch "$steam" -dev -novid
 check "extra arguments reach Steam in order" "$started"$'\n-dev\n-novid'
+launch "$steam" -dev "My Mods/x y"
+check "an argument with a space reaches Steam whole" "$started"$'\n-dev\nMy Mods/x y'
 launch -
 check "no Steam key" "$missing"
 launch ""
