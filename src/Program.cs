@@ -27,7 +27,7 @@ namespace CrudeModStarter
 
             Console.WriteLine("Starting DOW2Reincarnate...");
 
-            var shellArguments = "-applaunch 56400 -modname DOW2Reincarnate";
+            var shellArguments = "-applaunch 56400 -modname " + _modName;
 
             if (args.Length > 0)
             {
